@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CheckDestinationPoints : MonoBehaviour
+{
+	public bool gameEnd;
+}

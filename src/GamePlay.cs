@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GamePlay : MonoBehaviour
+{
+	// The level's goals, set in the scene.
+	public int jetCondition, apachiCondition;
+}
