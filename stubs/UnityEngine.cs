@@ -67,7 +67,7 @@ namespace UnityEngine
 
 		internal static bool Button(Rect r, string name)
 		{
-			drawn.Add(new Drawn { kind = "button", name = name, rect = r });
+			Draw("button", name, r);
 			if (tapTaken || tapX < r.x || tapX >= r.x + r.width || tapY < r.y || tapY >= r.y + r.height)
 				return false;
 			return tapTaken = true;
