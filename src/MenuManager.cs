@@ -11,6 +11,7 @@ public class MenuManager : MonoBehaviour
 
     public static bool isQuit = false;
     public bool issetting;
+    int panelClosedFrame = -1;
     public Texture BG, texQuit;
 
     public float timeConsumed = 0;
@@ -119,13 +120,13 @@ public class MenuManager : MonoBehaviour
         seconds = (timeConsumed) % 60;
 
         miliSeconds = (timeConsumed % 1) * 100;
-        miliSeconds = miliSeconds % 60;
+        miliSeconds = miliSeconds % 100;
 		
 		GUI.skin = guiSkin;
 		guiSkin.customStyles[6].fontSize = Screen.width * 16/500;
 		guiSkin.customStyles[5].fontSize = Screen.width * 13/500;
                 
-        if (Input.GetKeyUp(KeyCode.Escape) && !issetting && !enterStore)
+        if (Input.GetKeyUp(KeyCode.Escape) && !issetting && !enterStore && panelClosedFrame != Time.frameCount)
         {
             isQuit = true;
         }
@@ -133,6 +134,7 @@ public class MenuManager : MonoBehaviour
 		{
 			enterStore = false;
             issetting = false;
+            panelClosedFrame = Time.frameCount;
 		}
 
         if (!isQuit && !enterStore)

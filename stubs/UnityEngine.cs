@@ -25,6 +25,7 @@ namespace UnityEngine
 		internal static KeyCode keyUp;
 		static float tapX, tapY;
 		static bool tapTaken;
+		static string pass;
 
 		// One frame: the time step, a tap at (tapX, tapY) in GUI pixels (none when negative), a key released,
 		// and the physics' trigger messages, sent after Start as in Unity's frame.
@@ -32,6 +33,7 @@ namespace UnityEngine
 		{
 			Time.smoothDeltaTime = deltaTime;
 			Time.time += deltaTime * Time.timeScale;
+			Time.frameCount++;
 			Engine.tapX = tapX;
 			Engine.tapY = tapY;
 			tapTaken = tapX < 0 || tapY < 0;
@@ -50,8 +52,13 @@ namespace UnityEngine
 					invokes.Remove(due);
 				due.target.Call(due.method);
 			}
-			foreach (var b in Live().OfType<MonoBehaviour>().Where(b => b.enabled).ToList())
-				b.Call("OnGUI");
+			// As in Unity, OnGUI runs once for each GUI event of the frame: the layout, the tap and the repaint.
+			foreach (var p in tapTaken ? new[] { "Layout", "Repaint" } : new[] { "Layout", "MouseUp", "Repaint" })
+			{
+				pass = p;
+				foreach (var b in Live().OfType<MonoBehaviour>().Where(b => b.enabled).ToList())
+					b.Call("OnGUI");
+			}
 			if (levelToLoad >= 0)
 			{
 				objects.Clear();
@@ -68,12 +75,16 @@ namespace UnityEngine
 		internal static bool Button(Rect r, string name)
 		{
 			Draw("button", name, r);
-			if (tapTaken || tapX < r.x || tapX >= r.x + r.width || tapY < r.y || tapY >= r.y + r.height)
+			if (pass != "MouseUp" || tapTaken || tapX < r.x || tapX >= r.x + r.width || tapY < r.y || tapY >= r.y + r.height)
 				return false;
 			return tapTaken = true;
 		}
 
-		internal static void Draw(string kind, string name, Rect r) => drawn.Add(new Drawn { kind = kind, name = name, rect = r });
+		internal static void Draw(string kind, string name, Rect r)
+		{
+			if (pass == "Repaint")
+				drawn.Add(new Drawn { kind = kind, name = name, rect = r });
+		}
 	}
 
 	public class Object
@@ -218,6 +229,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float time, timeScale = 1, smoothDeltaTime;
+		public static int frameCount;
 	}
 
 	public static class Screen
